@@ -47,8 +47,8 @@ public class MenuScene : MonoBehaviour {
 	}
     void OnGUI()
     {
-        // Buttons are laid out for 480x800 and stretched to the screen, e.g. on 1080x1920 both x
-        // and y scale by 2.25.
+        // Buttons are laid out for 480x800 and stretched to the screen, e.g. on 1080x1920 x
+        // scales by 2.25 and y by 2.4.
         scale.x = Screen.width / originalWidth; // calculate hor scale
         scale.y = Screen.height / originalHeight; // calculate vert scale
         scale.z = 1;

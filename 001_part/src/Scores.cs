@@ -1,0 +1,5 @@
+public class Scores {
+
+	public string name;
+	public int score;
+}
