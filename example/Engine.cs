@@ -78,6 +78,7 @@ public class Engine
 
 	public static void Main()
 	{
+		PlayerPrefs.KeepIn("playerprefs.txt");
 		var engine = new Engine();
 		string line;
 		while (!Application.quit && (line = Console.ReadLine()) != null)

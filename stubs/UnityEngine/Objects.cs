@@ -2,6 +2,8 @@
 // with only the members that the scripts and the example host call.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 
@@ -90,15 +92,43 @@ namespace UnityEngine
 	{
 		static readonly Dictionary<string, object> values = new Dictionary<string, object>();
 
+		static string file;
+
+		/// <summary>Keeps the values in a file between runs, as the engine keeps them on the device; without it they last one run.</summary>
+		public static void KeepIn(string path)
+		{
+			file = path;
+			if (File.Exists(path))
+				foreach (var line in File.ReadAllLines(path).Select(l => l.Split('\t')))
+					values[line[0]] = line[1] == "Int32" ? int.Parse(line[2]) : line[1] == "Single" ? float.Parse(line[2], CultureInfo.InvariantCulture) : (object)line[2];
+		}
+
+		static void Set(string key, object value)
+		{
+			values[key] = value;
+			Save();
+		}
+
+		static void Save()
+		{
+			if (file != null)
+				File.WriteAllLines(file, values.Select(v => v.Key + "\t" + v.Value.GetType().Name + "\t" + Convert.ToString(v.Value, CultureInfo.InvariantCulture)));
+		}
+
 		static T Get<T>(string key, T missing) => values.TryGetValue(key, out var value) && value is T found ? found : missing;
 
 		public static int GetInt(string key) => Get(key, 0);
 		public static float GetFloat(string key) => Get(key, 0f);
 		public static string GetString(string key) => Get(key, "");
-		public static void SetInt(string key, int value) => values[key] = value;
-		public static void SetFloat(string key, float value) => values[key] = value;
-		public static void SetString(string key, string value) => values[key] = value;
+		public static void SetInt(string key, int value) => Set(key, value);
+		public static void SetFloat(string key, float value) => Set(key, value);
+		public static void SetString(string key, string value) => Set(key, value);
 		public static bool HasKey(string key) => values.ContainsKey(key);
-		public static void DeleteAll() => values.Clear();
+
+		public static void DeleteAll()
+		{
+			values.Clear();
+			Save();
+		}
 	}
 }
