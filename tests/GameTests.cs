@@ -16,6 +16,7 @@ public class GameTests
 	{
 		System.Console.SetOut(output);
 		MenuScene.isPlayingBtn = false;
+		PlayerPrefs.DeleteAll();
 		StartAppWrapper.initialisedFor = null;
 	}
 
@@ -33,16 +34,19 @@ public class GameTests
 	}
 
 	[Fact]
-	public void StartUpSetsTheMusicAndLoadsTheMainMenu()
+	public void StartUpSetsTheMusicAndLoadsTheMainMenuAndALaterStartKeepsThePrefs()
 	{
-		PlayerPrefs.SetInt("sound", 1);
 		new Engine();
 		Assert.True(Sound.bgMusic.loop);
 		Assert.Equal((0.05f, "menu", 1f), (Sound.bgMusic.volume, Sound.bgMusic.clip.name, Effects.volume));
-		Assert.False(PlayerPrefs.HasKey("sound"));
 		Assert.Equal(0.05f, PlayerPrefs.GetFloat("soundVolume"));
 		Assert.EndsWith("Loading level mainMenu\n", output.ToString());
 		Assert.True(Loaded<MenuScene>());
+		PlayerPrefs.SetInt("sound", 1);
+		PlayerPrefs.SetFloat("soundVolume", 0.25f);
+		PlayerPrefs.SetFloat("FXVolume", 0f);
+		new Engine();
+		Assert.Equal((0.25f, 0f, 1), (Sound.bgMusic.volume, Effects.volume, PlayerPrefs.GetInt("sound")));
 	}
 
 	[Fact]

@@ -31,7 +31,6 @@ public class StartUpSoundController_Script : MonoBehaviour
         bgMusic.loop = true;
         bgMusic.clip = bgMusic_MenuClip;
         bgMusic.volume = 0.05f;
-        PlayerPrefs.DeleteAll();
         buttonSound = (AudioSource)gameObject.AddComponent(typeof(AudioSource));
         buttonSound.clip = buttonSound_Clip;
         buttonSound.volume = 1f;
