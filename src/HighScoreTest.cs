@@ -39,8 +39,8 @@ public class HighScoreTest : MonoBehaviour {
 			
 		// The layout is authored for a 480x800 screen and scaled per axis; on 1080x1920 the scale
 		// is 2.25 x 2.4, so all rects below are in design units.
-		scale.x = (float)Screen.width / originalWidth;
-		scale.y = (float)Screen.height / originalHeight;
+		scale.x = Screen.width / originalWidth;
+		scale.y = Screen.height / originalHeight;
         scale.z = 1;
 		
 		Matrix4x4 svMat = GUI.matrix;
